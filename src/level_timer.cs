@@ -1,0 +1,42 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// A separate countdown from 200 seconds. At zero, unless GamePlay.isgameOver is set, it hides the
+/// maps, shows the fail panel, stops time and mutes audio.
+/// </summary>
+public class level_timer : MonoBehaviour {
+
+	public Text timeText;
+	public GameObject levelFail;
+
+	float startTime;
+	public GameObject map1;
+	public GameObject map2;
+	public GameObject map3;
+
+	// Use this for initialization
+	void Start () {
+		startTime = 200;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		startTime -= Time.deltaTime;
+
+		string minutes = ((int)startTime / 60).ToString();
+		string seconds = ((int)startTime % 60).ToString("f0");
+
+		timeText.text = minutes + ":" + seconds;
+
+		if (startTime <= 0 && GamePlay.isgameOver==false) {
+			map1.SetActive (false);
+			map2.SetActive (false);
+			map3.SetActive (false);
+			levelFail.SetActive (true);
+			Time.timeScale = 0;
+			AudioListener.volume = 0;
+			adstest.Instance.Show_videoAD ();
+		}
+	}
+}

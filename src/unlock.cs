@@ -1,0 +1,42 @@
+using UnityEngine;
+
+public class unlock : MonoBehaviour
+{
+    private void OnEnable()
+    {
+        // Only raises the stored unlock level, so replaying an earlier level never locks later
+        // ones; missing key reads 0.
+        if (PlayerPrefs.GetInt("levels") < levels.levelno + 1)
+        {
+            PlayerPrefs.SetInt("levels", levels.levelno + 1);
+        }
+
+
+
+        // Adds 200 on every enable, so reshowing this screen pays again.
+        PlayerPrefs.SetInt("TotalEarning", PlayerPrefs.GetInt("TotalEarning") + 200);
+
+
+        
+        
+
+        adstest.Instance.Show_videoAD();
+
+
+      
+
+    }
+
+    private void OnDisable()
+    {
+       
+    }
+
+    
+
+   
+   
+   
+
+   
+}
