@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;//For Loading the Level
 
 /// <summary>
 /// Opens the first "UnlockedLevels" levels by hiding their locks and enabling their buttons; the
-/// rest stay disabled. A missing key reads 0, so no level is open.
+/// rest stay disabled. A missing key reads 1, so level 1 is open on a new game.
 /// </summary>
 public class LevelSelection : MonoBehaviour {
 
@@ -26,16 +26,15 @@ public class LevelSelection : MonoBehaviour {
 
 		AudioListener.volume = 1;
 		Time.timeScale = 1;
-		unlockedLevels = PlayerPrefs.GetInt ("UnlockedLevels");///To Get All the Levels Unlocked till now
+		unlockedLevels = PlayerPrefs.GetInt ("UnlockedLevels", 1);///To Get All the Levels Unlocked till now
 
-		for (int i = 0; i <unlockedLevels; i++) 
+		for (int i = 0; i <StaticVariables.MaxLevels; i++) 
 		{
 			if (i < unlockedLevels)
 				Locks[i].SetActive(false);
 		}
 			
-		// LevelButtons needs at least StaticVariables.MaxLevels entries, and Locks at least as
-		// many as the unlocked count.
+		// LevelButtons and Locks need at least StaticVariables.MaxLevels entries each.
 		for (int i = 0; i < StaticVariables.MaxLevels; i++) //Enabling and Disabling Buttons According to Levels Unlocked
 		{
 				
@@ -53,6 +52,7 @@ public class LevelSelection : MonoBehaviour {
 	public void LevelFun(int LevelNo)
 	{
 		loadingIMG.SetActive (true);
+		PlayerPrefs.SetInt (StaticVariables.LevelPrefs, LevelNo);
 		SceneManager.LoadScene("GamePlay");
 	}
 		

@@ -124,7 +124,7 @@ public class levels : MonoBehaviour {
 		StartCoroutine (loading_panel ());
 		Application.LoadLevel (13);
 		Time.timeScale = 1;
-		levelno = 8;
+		levelno = 10;
 	}
 
 	/// <summary>

@@ -6,9 +6,9 @@ public class unlock : MonoBehaviour
     {
         // Only raises the stored unlock level, so replaying an earlier level never locks later
         // ones; missing key reads 0.
-        if (PlayerPrefs.GetInt("levels") < levels.levelno + 1)
+        if (PlayerPrefs.GetInt("UnlockedLevels") < levels.levelno + 1)
         {
-            PlayerPrefs.SetInt("levels", levels.levelno + 1);
+            PlayerPrefs.SetInt("UnlockedLevels", levels.levelno + 1);
         }
 
 
