@@ -21,10 +21,13 @@ namespace UnityEngine
 		/// </summary>
 		public static float time;
 
-		internal static List<GameObject> objects = new List<GameObject> ();
+		/// <summary>
+		/// The loaded scene's objects.
+		/// </summary>
+		public static List<GameObject> objects = new List<GameObject> ();
 		static List<KeyValuePair<float, Action>> timers = new List<KeyValuePair<float, Action>> ();
 
-		internal static List<MonoBehaviour> Behaviours ()
+		public static List<MonoBehaviour> Behaviours ()
 		{
 			return objects.SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToList ();
 		}
