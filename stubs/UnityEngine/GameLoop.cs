@@ -19,13 +19,13 @@ namespace UnityEngine
 		/// <summary>
 		/// Scaled game time since start, which Invoke and coroutines wait on.
 		/// </summary>
-		public static float time;
+		public static double time;
 
 		/// <summary>
 		/// The loaded scene's objects.
 		/// </summary>
 		public static List<GameObject> objects = new List<GameObject> ();
-		static List<KeyValuePair<float, Action>> timers = new List<KeyValuePair<float, Action>> ();
+		static List<KeyValuePair<double, Action>> timers = new List<KeyValuePair<double, Action>> ();
 
 		public static List<MonoBehaviour> Behaviours ()
 		{
@@ -34,7 +34,7 @@ namespace UnityEngine
 
 		internal static void After (float seconds, Action action)
 		{
-			timers.Add (new KeyValuePair<float, Action> (time + seconds, action));
+			timers.Add (new KeyValuePair<double, Action> (time + seconds, action));
 		}
 
 		/// <summary>
@@ -93,7 +93,7 @@ namespace UnityEngine
 					b.Send ("Update");
 			// The scripts run at the frame's start; the timers due by its end fire after them.
 			time += Time.deltaTime;
-			var due = timers.Where (t => t.Key <= time + 0.0001f).ToList ();
+			var due = timers.Where (t => t.Key <= time + 0.0001).ToList ();
 			timers.RemoveAll (due.Contains);
 			foreach (var t in due)
 				Try (t.Value);
