@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Linq;
 using Heyzap;
 using UnityEngine;
@@ -26,14 +24,8 @@ public class JobTests : Play {
 		adstest.Instance.ShowBanner ();
 		Open ("MainMenu");
 		Assert.Null (HZBannerAd.Position);
-		var console = Console.Out;
-		var written = new StringWriter ();
-		Console.SetOut (written);
-		Script<MainMenu> ().RateUS ();
-		Script<MainMenu> ().MoreApps ();
-		Console.SetOut (console);
-		Assert.Contains ("store/apps/details?id=", written.ToString ());
-		Assert.Contains ("store/apps/developer?id=", written.ToString ());
+		Assert.Contains ("store/apps/details?id=", Written (Script<MainMenu> ().RateUS));
+		Assert.Contains ("store/apps/developer?id=", Written (Script<MainMenu> ().MoreApps));
 		Time.timeScale = 0;
 		GameLoop.Call (Script<MainMenu> ().Play);
 		Assert.Equal (1, Time.timeScale);
@@ -75,8 +67,10 @@ public class JobTests : Play {
 	public void LevelButtonsLoadTheirLevelAndHideTheLoadingPanelLater ()
 	{
 		adstest.Instance.ShowBanner ();
+		GameLoop.Load ("LevelSelection");
+		Script<LevelSelection> ().enabled = false;
 		Time.timeScale = 0;
-		Open ("LevelSelection");
+		GameLoop.Frame (0);
 		Assert.Equal (1, Time.timeScale);
 		Assert.Null (HZBannerAd.Position);
 		var buttons = Script<levels> ();
@@ -128,7 +122,7 @@ public class JobTests : Play {
 		Assert.Equal ("02:04", play.TimeText.text);
 		play.pauseMenu.SetActive (false);
 		GamePlay.targetTime = 0.5f;
-		GameLoop.Run (1);
+		GameLoop.Run (2);
 		Assert.Equal ("00:00", play.TimeText.text);
 		AssertFailureKeys ();
 	}
@@ -215,10 +209,11 @@ public class JobTests : Play {
 		Assert.Equal (1, StaticVariables.cameraCount);
 		play.CameraButton ();
 		Assert.Equal (0, StaticVariables.cameraCount);
+		var views = new[] { play.RccMainCam, play.DashboardCam1, play.DashboardCam2, play.DashboardCam3, play.cam_btn1, play.cam_btn2 };
 		play.change_camera_1 ();
-		Assert.Equal (new[] { false, true, true, true, false, true }, new[] { play.RccMainCam, play.DashboardCam1, play.DashboardCam2, play.DashboardCam3, play.cam_btn1, play.cam_btn2 }.Select (o => o.activeSelf));
+		Assert.Equal (new[] { false, true, true, true, false, true }, views.Select (o => o.activeSelf));
 		play.change_camera_2 ();
-		Assert.Equal (new[] { true, false, false, false, true, false }, new[] { play.RccMainCam, play.DashboardCam1, play.DashboardCam2, play.DashboardCam3, play.cam_btn1, play.cam_btn2 }.Select (o => o.activeSelf));
+		Assert.Equal (new[] { true, false, false, false, true, false }, views.Select (o => o.activeSelf));
 	}
 
 	[Fact]

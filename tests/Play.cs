@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using Heyzap;
 using UnityEngine;
@@ -31,6 +33,19 @@ public abstract class Play {
 	{
 		GameLoop.Load (scene);
 		GameLoop.Frame (0);
+	}
+
+	/// <summary>
+	/// What the action writes to the console.
+	/// </summary>
+	protected static string Written (Action action)
+	{
+		var console = Console.Out;
+		var written = new StringWriter ();
+		Console.SetOut (written);
+		action ();
+		Console.SetOut (console);
+		return written.ToString ();
 	}
 
 	protected static T Script<T> ()

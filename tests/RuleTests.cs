@@ -114,9 +114,7 @@ public class RuleTests : Play {
 	[Fact]
 	public void VideosShowOnlyOnceFetched ()
 	{
-		adstest.Instance.Show_videoAD ();
-		adstest.Instance.ShowRewardedAd ();
-		Assert.Empty (HeyzapAds.Shown);
+		Assert.Empty (Written (adstest.Instance.Show_videoAD) + Written (adstest.Instance.ShowRewardedAd));
 		adstest.Instance.Fetch_videoAd ();
 		adstest.Instance.Show_videoAD ();
 		adstest.Instance.Show_videoAD ();
