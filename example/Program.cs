@@ -53,9 +53,11 @@ public static class Program {
 			PlayerPrefs.SetInt (words [1], int.Parse (words [2]));
 			break;
 		case "show":
-			foreach (var o in GameLoop.objects)
+			foreach (var o in GameLoop.objects) {
+				var text = o.GetComponent<UnityEngine.UI.Text> ();
 				if (o.activeInHierarchy)
-					Console.WriteLine (o.GetComponent<UnityEngine.UI.Text> () == null ? o.name : o.name + ": " + o.GetComponent<UnityEngine.UI.Text> ().text);
+					Console.WriteLine (text == null ? o.name : o.name + ": " + text.text);
+			}
 			break;
 		case "prefs":
 			foreach (var key in SavedKeys)
@@ -90,14 +92,15 @@ public static class Program {
 	static void Meet (bool trigger, string tag)
 	{
 		var bus = GameObject.FindGameObjectWithTag ("Player");
-		if (bus == null || bus.GetComponent<PlayerScript> () == null) {
+		var player = bus == null ? null : bus.GetComponent<PlayerScript> ();
+		if (player == null) {
 			Console.WriteLine ("no bus here");
 			return;
 		}
 		var other = new GameObject (tag) { tag = tag };
 		if (trigger)
-			GameLoop.Call (() => bus.GetComponent<PlayerScript> ().OnTriggerEnter (other.AddComponent<Collider> ()));
+			GameLoop.Call (() => player.OnTriggerEnter (other.AddComponent<Collider> ()));
 		else
-			GameLoop.Call (() => bus.GetComponent<PlayerScript> ().OnCollisionEnter (new Collision { gameObject = other }));
+			GameLoop.Call (() => player.OnCollisionEnter (new Collision { gameObject = other }));
 	}
 }
