@@ -161,7 +161,7 @@ public class JobTests : Play {
 	}
 
 	[Fact]
-	public void FuelRefillCostsFiftyAndRefusingFails ()
+	public void FuelRefillCostsFiftyIsRefusedAtFiftyAndRefusingFails ()
 	{
 		PlayerPrefs.SetInt ("TotalEarning", 120);
 		Open ("Level1");
@@ -171,8 +171,14 @@ public class JobTests : Play {
 		play.FuelYesButton ();
 		Assert.Equal ((70, 80f), (PlayerPrefs.GetInt ("TotalEarning"), GamePlay.targetTime));
 		Assert.False (play.pauseMenu.activeSelf);
+		PlayerPrefs.SetInt ("TotalEarning", 50);
+		play.pauseMenu.SetActive (true);
+		GamePlay.targetTime = 3;
+		play.FuelYesButton ();
+		Assert.Equal ((50, 3f), (PlayerPrefs.GetInt ("TotalEarning"), GamePlay.targetTime));
+		Assert.True (play.pauseMenu.activeSelf);
 		play.FuelNoButton ();
-		Assert.Equal (80, PlayerPrefs.GetInt ("Time"));
+		Assert.Equal (3, PlayerPrefs.GetInt ("Time"));
 		PlayerPrefs.SetInt ("Time", 5);
 		play.OkButton ();
 		AssertFailureKeys ();

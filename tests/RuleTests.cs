@@ -39,19 +39,6 @@ public class RuleTests : Play {
 	}
 
 	[Fact]
-	public void RefillIsRefusedAtExactlyFifty ()
-	{
-		PlayerPrefs.SetInt ("TotalEarning", 50);
-		Open ("Level1");
-		var play = Script<GamePlay> ();
-		play.pauseMenu.SetActive (true);
-		GamePlay.targetTime = 3;
-		play.FuelYesButton ();
-		Assert.Equal ((50, 3f), (PlayerPrefs.GetInt ("TotalEarning"), GamePlay.targetTime));
-		Assert.True (play.pauseMenu.activeSelf);
-	}
-
-	[Fact]
 	public void PassengerTakesDoor2OnATieAndAWomanPlaysHerWalk ()
 	{
 		GameLoop.Load ("Level1");
