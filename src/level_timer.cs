@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// A separate countdown from 200 seconds. At zero, unless GamePlay.isgameOver is set, it hides the
-/// maps, shows the fail panel, stops time and mutes audio.
+/// maps, shows the fail panel, stops time and mutes audio, and shows a video ad once.
 /// </summary>
 public class level_timer : MonoBehaviour {
 
@@ -33,10 +33,13 @@ public class level_timer : MonoBehaviour {
 			map1.SetActive (false);
 			map2.SetActive (false);
 			map3.SetActive (false);
+			// Asked for once, while the fail panel is still hidden. The rest repeats each frame,
+			// which keeps time stopped although GamePlay.Update sets it back to 1.
+			if (levelFail.activeSelf == false)
+				adstest.Instance.Show_videoAD ();
 			levelFail.SetActive (true);
 			Time.timeScale = 0;
 			AudioListener.volume = 0;
-			adstest.Instance.Show_videoAD ();
 		}
 	}
 }

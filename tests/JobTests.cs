@@ -253,6 +253,10 @@ public class JobTests : Play {
 		Assert.True (timer.levelFail.activeSelf && !timer.map1.activeSelf && !timer.map3.activeSelf);
 		Assert.Equal ((0f, 0f), (Time.timeScale, AudioListener.volume));
 		Assert.Contains ("HZVideoAd", HeyzapAds.Shown);
+		// Time stays stopped, and a video ready again later is not shown again.
+		adstest.Instance.Fetch_videoAd ();
+		GameLoop.Run (1);
+		Assert.Equal ((0f, 1), (Time.timeScale, HeyzapAds.Shown.Count (ad => ad == "HZVideoAd")));
 	}
 
 	[Fact]
