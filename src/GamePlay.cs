@@ -61,21 +61,21 @@ public class GamePlay : MonoBehaviour {
 			vehicles [0].SetActive (true);
 			vehicles [1].SetActive (false);
 			vehicles [2].SetActive (false);
-			Vehicle = vehicles [0].gameObject;
+			Vehicle = vehicles [0];
 			Debug.Log ("vehical1");
 		}
 		if (PlayerPrefs.GetInt ("v") == 1) {
 			vehicles [0].SetActive (false);
 			vehicles [1].SetActive (true);
 			vehicles [2].SetActive (false);
-			Vehicle = vehicles [1].gameObject;
+			Vehicle = vehicles [1];
 			Debug.Log ("vehical2");
 		}
 		if (PlayerPrefs.GetInt ("v") == 2) {
 			vehicles [0].SetActive (false);
 			vehicles [1].SetActive (false);
 			vehicles [2].SetActive (true);
-			Vehicle = vehicles [2].gameObject;
+			Vehicle = vehicles [2];
 			Debug.Log ("vehical3");
 		}
 
@@ -128,8 +128,7 @@ public class GamePlay : MonoBehaviour {
 			Time.timeScale = 0;
 		}
 
-		string countdown = ToHourseMinutesSeconds (targetTime);
-		TimeText.text = countdown.ToString ();
+		TimeText.text = ToHourseMinutesSeconds (targetTime);
 		// Clamped at zero so the display and the saved "Time" never go negative. While the time
 		// stays at zero, FuelNoButton runs on every frame.
 		if (targetTime <= 0.0f) {
@@ -330,14 +329,9 @@ public class GamePlay : MonoBehaviour {
 	private string ToHourseMinutesSeconds(float seconds) {
 
 		float remainder = (seconds) % 60;
-		float secondsInDecimal = remainder * 1000f;
-		float millis = secondsInDecimal % 100;//converts 1 digit
 
 		int Minutes = (int)seconds / 60;
-		int Hours = Minutes / 60;//60 mins
-		string Colon = " ";
-		Colon = ":";
-		return ToDualDigit (Minutes) + Colon + ToDualDigit ((int)remainder);
+		return ToDualDigit (Minutes) + ":" + ToDualDigit ((int)remainder);
 
 	}	
 
@@ -347,13 +341,8 @@ public class GamePlay : MonoBehaviour {
 	private string ToMinutesSeconds(float seconds) {
 
 		float remainder = (seconds) % 60;
-		float secondsInDecimal = remainder * 1000f;
-		float millis = secondsInDecimal % 100;//converts 1 digit
 
 		int Minutes = (int)seconds / 60;
-		int Hours = Minutes / 60;//60 mins
-		string Colon = " ";
-		Colon = ":";
 		if (ToDualDigit((int)remainder).Equals("00")) 
 		{
 			return ToDualDigit (Minutes) + "Minutes";
