@@ -128,7 +128,7 @@ public class GamePlay : MonoBehaviour {
 			Time.timeScale = 0;
 		}
 
-		TimeText.text = ToHourseMinutesSeconds (targetTime);
+		TimeText.text = ToMinutesColonSeconds (targetTime);
 		// Clamped at zero so the display and the saved "Time" never go negative. While the time
 		// stays at zero, FuelNoButton runs on every frame.
 		if (targetTime <= 0.0f) {
@@ -326,7 +326,7 @@ public class GamePlay : MonoBehaviour {
 	/// Formats whole seconds as MM:SS, e.g. 125.7 gives "02:05". Minutes are not wrapped at 60, so
 	/// 3725 gives "62:05".
 	/// </summary>
-	private string ToHourseMinutesSeconds(float seconds) {
+	private string ToMinutesColonSeconds(float seconds) {
 
 		float remainder = (seconds) % 60;
 

@@ -10,26 +10,26 @@ public class level_timer : MonoBehaviour {
 	public Text timeText;
 	public GameObject levelFail;
 
-	float startTime;
+	float timeLeft;
 	public GameObject map1;
 	public GameObject map2;
 	public GameObject map3;
 
 	// Use this for initialization
 	void Start () {
-		startTime = 200;
+		timeLeft = 200;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		startTime -= Time.deltaTime;
+		timeLeft -= Time.deltaTime;
 
-		string minutes = ((int)startTime / 60).ToString();
-		string seconds = ((int)startTime % 60).ToString("f0");
+		string minutes = ((int)timeLeft / 60).ToString();
+		string seconds = ((int)timeLeft % 60).ToString("f0");
 
 		timeText.text = minutes + ":" + seconds;
 
-		if (startTime <= 0 && GamePlay.isgameOver==false) {
+		if (timeLeft <= 0 && GamePlay.isgameOver==false) {
 			map1.SetActive (false);
 			map2.SetActive (false);
 			map3.SetActive (false);
