@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// One short test a job, as the jobs are listed in the design.
+/// One short test for each thing the scripts do, from the splash to the run reset.
 /// </summary>
 public class JobTests : Play {
 	[Fact]

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The rules and branches the jobs rest on.
+/// The rules and branches that the scripts' work rests on.
 /// </summary>
 public class RuleTests : Play {
 	[Fact]
