@@ -37,7 +37,7 @@ public static class Scenes {
 			new GameObject ("levelComplete").AddComponent<unlock> ();
 			break;
 		default:
-			if (Array.IndexOf (List, name) > 3 && name != "GameOver")
+			if (Array.IndexOf (List, name) > 3)
 				Level ();
 			break;
 		}
